@@ -33,6 +33,13 @@ public class IndexModel : GalralinPageModel
 
     public virtual DateTime? ToDateFilter { get; set; }
 
+    private readonly IDeviceActivationsAppService _deviceActivationsAppService;
+
+    public IndexModel(IDeviceActivationsAppService deviceActivationsAppService)
+    {
+        _deviceActivationsAppService = deviceActivationsAppService;
+    }
+
     /// <summary>
     /// Loads nothing; the view renders only the table headers.
     /// </summary>

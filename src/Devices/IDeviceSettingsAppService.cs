@@ -1,0 +1,6 @@
+namespace Ixtetor.Galralin.IdentityDevice.Devices;
+
+public interface IDeviceSettingsAppService
+{
+    Task<DeviceSettingDto> GetAsync();
+}

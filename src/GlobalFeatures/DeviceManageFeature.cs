@@ -1,0 +1,5 @@
+namespace Ixtetor.Galralin.IdentityDevice.GlobalFeatures;
+
+public class DeviceManageFeature
+{
+}
