@@ -13,7 +13,7 @@ public abstract class DeviceAppServiceBase<TEntity, TDto, TCreateDto, TUpdateDto
 
     protected abstract IQueryable<TEntity> FilterMore(IQueryable<TEntity> query, TListInput input);
 
-    public virtual async Task<PagedResultDto<TDto>> GetListAsync(TListInput input)
+    public async Task<PagedResultDto<TDto>> GetListAsync(TListInput input)
     {
         CheckPermission();
         var items = await GetFilteredListAsync(input);
@@ -38,13 +38,13 @@ public abstract class DeviceAppServiceBase<TEntity, TDto, TCreateDto, TUpdateDto
         return [.. await FilterMore(query, input).OrderByDescending(d => EF.Property<DateTime>(d, CreationTime)).ToListAsync()];
     }
 
-    public virtual async Task<TDto> GetAsync(Guid id)
+    public async Task<TDto> GetAsync(Guid id)
     {
         CheckPermission();
         return await FindAsync(id);
     }
 
-    public virtual async Task<TDto> CreateAsync(TCreateDto input)
+    public async Task<TDto> CreateAsync(TCreateDto input)
     {
         CheckPermission();
         var entity = mapper.Map<TEntity>(input);
@@ -53,7 +53,7 @@ public abstract class DeviceAppServiceBase<TEntity, TDto, TCreateDto, TUpdateDto
         return entity;
     }
 
-    public virtual async Task<TDto> UpdateAsync(Guid id, TUpdateDto input)
+    public async Task<TDto> UpdateAsync(Guid id, TUpdateDto input)
     {
         CheckPermission();
         var entity = await FindAsync(id);
