@@ -39,7 +39,7 @@ public class IdentityDeviceWebModule : GalralinModule
         PreConfigure<IMvcBuilder>(mvcBuilder => { mvcBuilder.AddApplicationPartIfNotExists(typeof(IdentityDeviceWebModule).Assembly); });
     }
 
-    private void ConfigurSettings()
+    private void ConfigureSettings()
     {
         Configure<SettingManagementPageOptions>(options => { options.Contributors.Add(new SettingPageContributor()); });
     }
@@ -56,7 +56,7 @@ public class IdentityDeviceWebModule : GalralinModule
         // built.
         Configure<GalralinAutoMapperOptions>(options => { options.AddMaps<IdentityDeviceWebModule>(validate: true); });
 
-        ConfigurSettings();
+        ConfigureSettings();
 
         Configure<Microsoft.AspNetCore.Mvc.RazorPages.RazorPagesOptions>(options =>
         {
