@@ -18,8 +18,8 @@ namespace Ixtetor.Galralin.IdentityDevice.Web.Pages.Identity.Components.DeviceSe
         }
         public virtual async Task<IViewComponentResult> InvokeAsync()
         {
-            var settingViewModel = await _settingsAppService.GetAsync().ConfigureAwait(false);
-            var model = ObjectMapper.Map<DeviceSettingDto, DeviceSettingViewModel>(settingViewModel);
+            var settingDto = await _settingsAppService.GetAsync().ConfigureAwait(false);
+            var model = ObjectMapper.Map<DeviceSettingDto, DeviceSettingViewModel>(settingDto);
             // Uses an explicit view path, so the view is found whatever folder the caller uses.
             return View("~/Pages/Identity/Components/DeviceSettings/Default.cshtml", model);
         }
