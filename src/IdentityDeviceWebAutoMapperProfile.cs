@@ -14,7 +14,7 @@ public class IdentityDeviceWebAutoMapperProfile : Profile
 {
     public IdentityDeviceWebAutoMapperProfile()
     {
-        // The edit dialog loads a DeviceDto into the form model, and line 18 maps the posted form
+        // The edit dialog loads a DeviceDto into the form model, and the next line maps the posted form
         // back to an update DTO.
         CreateMap<DeviceDto, DeviceUpdateViewModel>();
         CreateMap<DeviceUpdateViewModel, DeviceUpdateDto>();
