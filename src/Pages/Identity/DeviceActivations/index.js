@@ -1,6 +1,6 @@
 (() => {
     const service = identityDevice.deviceActivations;
-    const reload = galralin.dataTable(document.getElementById('DevicesTable'),
+    const reload = galralin.dataTable(document.getElementById('DeviceActivationsTable'),
         ['userId', 'deviceId', 'name', 'os', 'model', 'type', 'refId', 'status', 'otherInfo', a => new Date(a.creationTime).toLocaleString()],
         activation => galralin.openModal('/Identity/DeviceActivations/EditModal?id=' + activation.id, reload),
         () => service.getList(identityDevice.filters.get()));
