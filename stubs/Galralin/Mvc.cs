@@ -18,10 +18,7 @@ namespace Ixtetor.Galralin.AspNetCore.Mvc.UI.RazorPages
 // The module's views import this namespace.
 namespace Ixtetor.Galralin.AspNetCore.Mvc.UI.Theme.Shared.Components.Toolbar.MainToolbar
 {
-    public static class MainToolbarNames
-    {
-        public const string Main = "Main";
-    }
+    public static class MainToolbarNames;
 }
 
 namespace Ixtetor.Galralin.AspNetCore.Mvc
